@@ -6,18 +6,7 @@ using System;
 
 namespace Celeste.Mod.procrastination;
 
-public class procrastinationModule : EverestModule {
-    public static procrastinationModule Instance { get; private set; }
-
-    public override Type SettingsType => typeof(procrastinationModuleSettings);
-    public static procrastinationModuleSettings Settings => (procrastinationModuleSettings) Instance._Settings;
-
-    public override Type SessionType => typeof(procrastinationModuleSession);
-    public static procrastinationModuleSession Session => (procrastinationModuleSession) Instance._Session;
-
-    public override Type SaveDataType => typeof(procrastinationModuleSaveData);
-    public static procrastinationModuleSaveData SaveData => (procrastinationModuleSaveData) Instance._SaveData;
-    
+public partial class procrastinationModule : EverestModule {
     public procrastinationModule() {
         Instance = this;
 #if DEBUG

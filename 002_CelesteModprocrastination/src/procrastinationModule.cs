@@ -7,7 +7,7 @@ namespace Celeste.Mod.procrastination;
 /// Everest creates one instance of this module; Instance is set in the constructor so the static
 /// accessors below can reach it.
 /// </summary>
-public class procrastinationModule : EverestModule
+public partial class procrastinationModule : EverestModule
 {
     public static procrastinationModule Instance { get; private set; }
 
@@ -23,20 +23,4 @@ public class procrastinationModule : EverestModule
 
     public override Type SaveDataType => typeof(procrastinationModuleSaveData);
     public static procrastinationModuleSaveData SaveData => (procrastinationModuleSaveData)Instance._SaveData;
-
-    public procrastinationModule()
-    {
-        Instance = this;
-        // Verbose logging is enabled for this module's log tag as soon as the module is
-        // constructed.
-        Logger.SetLogLevel(nameof(procrastinationModule), LogLevel.Verbose);
-    }
-
-    public override void Load()
-    {
-    }
-
-    public override void Unload()
-    {
-    }
 }

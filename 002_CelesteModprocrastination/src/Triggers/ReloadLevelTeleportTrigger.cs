@@ -1,12 +1,15 @@
 using Celeste;
 using Celeste.Mod.Entities;
 using Microsoft.Xna.Framework;
-using MonoMod.Cil;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Celeste.Mod.procrastination.Triggers;
 
+/// <summary>
+/// The ID must match the entity name used in level data, or Everest will not create this trigger
+/// from maps.
+/// </summary>
 [CustomEntity("procrastination/ReloadLevelTeleportTrigger")]
 public sealed class ReloadLevelTeleportTrigger : Trigger {
     private readonly string room_name;
